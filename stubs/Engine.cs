@@ -54,7 +54,8 @@ namespace UnityEngine
             sceneLoaded?.Invoke(sceneName);
         }
 
-        public static void Frame()
+        // Runs one frame; true when a scene loaded at its end.
+        public static bool Frame()
         {
             frameCount++;
             time += Time.deltaTime;
@@ -70,11 +71,10 @@ namespace UnityEngine
             foreach (var go in destroyQueue.ToList()) Remove(go);
             destroyQueue.Clear();
             Input.pressed.Clear();
-            if (pendingScene is int index)
-            {
-                pendingScene = null;
-                Load(index);
-            }
+            if (pendingScene is not int index) return false;
+            pendingScene = null;
+            Load(index);
+            return true;
         }
 
         public static void Reset()

@@ -59,6 +59,7 @@ namespace UnityEngine
         public void SetActive(bool value) => activeSelf = value;
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
         public T AddComponent<T>() where T : Component, new()
         {

@@ -1,21 +1,10 @@
-using UnityEngine;
-using Xunit;
-
-// The engine's state is static, so the tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-public class SavedStateTests
+public class SavedStateTests : GameTest
 {
-    public SavedStateTests()
-    {
-        Engine.Reset();
-    }
-
     static GameManager StartGameManager()
     {
-        var manager = new GameObject("GameManager").AddComponent<GameManager>();
+        Engine.Load(0);
         Engine.Frame();
-        return manager;
+        return GameManager.instance;
     }
 
     [Fact]
@@ -27,17 +16,16 @@ public class SavedStateTests
         Assert.Equal((15, 350, 1), (PlayerPrefs.GetInt("Speed"), PlayerPrefs.GetInt("Jump"), PlayerPrefs.GetInt("Attack")));
         Assert.Equal(1, manager.arrLevelPassed[0]);
         Assert.Equal(0, manager.arrLevelPassed[1]);
-        Assert.Same(manager, GameManager.instance);
     }
 
     [Fact]
     public void SavedValuesLoadInsteadOfTheDefaults()
     {
-        PlayerPrefs.SetInt("Coin", 120);
-        PlayerPrefs.SetInt("Speed", 18);
-        PlayerPrefs.SetInt("Jump", 300);
-        PlayerPrefs.SetInt("Attack", 3);
-        PlayerPrefs.SetInt("4", 1);
+        Save("Coin", 120);
+        Save("Speed", 18);
+        Save("Jump", 300);
+        Save("Attack", 3);
+        Save("4", 1);
 
         var manager = StartGameManager();
 
