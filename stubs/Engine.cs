@@ -112,9 +112,10 @@ namespace UnityEngine
             {
                 method.Invoke(behaviour, method.GetParameters().Length == 0 ? null : args);
             }
-            catch (TargetInvocationException e)
+            catch (Exception e) when (e is TargetInvocationException or ArgumentException)
             {
-                Console.Error.WriteLine(e.InnerException);
+                // As Unity does, the error is logged and the frame goes on.
+                Console.Error.WriteLine(e.InnerException ?? e);
             }
         }
 

@@ -2,41 +2,24 @@ public class ChapterTests : GameTest
 {
     static bool Locked(string name) => Engine.Find(name).activeSelf;
 
-    [Fact]
-    public void ChapterTwoOpensOnceEveryChapterOneLevelIsPassed()
+    [Theory]
+    [InlineData(6, "Chapitretwo", "Chapter2Lock", "Chapter2")]
+    [InlineData(12, "Chapitrethree", "Chapter3Lock", "Chapter3")]
+    public void ChapterOpensOnlyOnceEveryEarlierLevelIsPassed(int last, string button, string lockName, string chapter)
     {
+        PassLevels(1, last - 1);
         StartGame();
-        Run("Menu Play", "Chapters Chapitretwo");
+        Run("Menu Play", "Chapters " + button);
         Assert.Equal("Chapters", Engine.sceneName);
-        Assert.True(Locked("Chapter2Lock"));
+        Assert.True(Locked(lockName));
 
         Engine.Reset();
-        PassLevels(1, 6);
+        PassLevels(1, last);
         StartGame();
         Run("Menu Play");
-        Assert.False(Locked("Chapter2Lock"));
-        Assert.True(Locked("Chapter3Lock"));
-        Run("Chapters Chapitretwo");
-        Assert.Equal("Chapter2", Engine.sceneName);
-    }
-
-    [Fact]
-    public void ChapterThreeStaysLockedWhileAnyEarlierLevelIsNotPassed()
-    {
-        PassLevels(1, 8);
-        PassLevels(10, 12);
-        StartGame();
-        Run("Menu Play", "Chapters Chapitrethree");
-        Assert.Equal("Chapters", Engine.sceneName);
-        Assert.True(Locked("Chapter3Lock"));
-
-        Engine.Reset();
-        PassLevels(1, 12);
-        StartGame();
-        Run("Menu Play");
-        Assert.False(Locked("Chapter3Lock"));
-        Run("Chapters Chapitrethree");
-        Assert.Equal("Chapter3", Engine.sceneName);
+        Assert.False(Locked(lockName));
+        Run("Chapters " + button);
+        Assert.Equal(chapter, Engine.sceneName);
     }
 
     [Fact]

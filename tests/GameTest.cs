@@ -15,6 +15,10 @@ public abstract class GameTest
 
     protected static T Get<T>(string name) => Engine.Find(name).GetComponent<T>();
 
+    protected static bool Flag(string name, string parameter) => Get<Animator>(name).parameters.GetValueOrDefault(parameter);
+
+    protected static void Place(string name, float x, float y = 0) => Engine.Find(name).transform.position = new Vector3(x, y);
+
     protected static void Save(string key, int value) => PlayerPrefs.SetInt(key, value);
 
     protected static void PassLevels(int first, int last)
