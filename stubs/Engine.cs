@@ -119,12 +119,14 @@ namespace UnityEngine
             }
         }
 
-        static List<MonoBehaviour> Behaviours() =>
-            objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
+        static IEnumerable<MonoBehaviour> ActiveBehaviours() =>
+            objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>());
+
+        static List<MonoBehaviour> Behaviours() => ActiveBehaviours().Where(b => b.enabled).ToList();
 
         static void RunAwake()
         {
-            foreach (var b in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList())
+            foreach (var b in ActiveBehaviours().ToList())
                 if (!b.awake) { b.awake = true; Call(b, "Awake"); }
         }
 

@@ -15,6 +15,8 @@ public abstract class GameTest
 
     protected static T Get<T>(string name) => Engine.Find(name).GetComponent<T>();
 
+    protected static Player Hero => Get<Player>("Player");
+
     protected static bool Flag(string name, string parameter) => Get<Animator>(name).parameters.GetValueOrDefault(parameter);
 
     protected static void Place(string name, float x, float y = 0) => Engine.Find(name).transform.position = new Vector3(x, y);

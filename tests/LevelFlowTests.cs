@@ -1,6 +1,5 @@
 public class LevelFlowTests : GameTest
 {
-    static Player Hero => Get<Player>("Player");
     static string Heart => Get<UnityEngine.UI.Image>("HUD").sprite.name;
 
     [Fact]

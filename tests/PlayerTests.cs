@@ -1,6 +1,5 @@
 public class PlayerTests : GameTest
 {
-    static Player Hero => Get<Player>("Player");
     static Vector3 Position(string name) => Engine.Find(name).transform.position;
 
     [Theory]
