@@ -92,9 +92,8 @@ public class Player : MonoBehaviour
 			timer += Time.deltaTime;
 			 
 			rb2d.AddForce(new Vector3(knockbackDir.x, knockbackDir.y + knockbackPwr, transform.position.z));
-			
+			yield return 0;
 		}
-		yield return 0;
 	}
 
 /// <summary>

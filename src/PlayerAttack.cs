@@ -43,6 +43,8 @@ public class PlayerAttack : MonoBehaviour
     {
        
          Debug.Log("Hit");
+         // A press mid-attack does nothing, so that it queues no second reset.
+         if(attacking) return;
         // The side follows the player's flipX: false strikes right, true strikes left. Setting
         // attacking here keeps the second branch from also firing.
         if(!attacking&&player.GetComponent<SpriteRenderer>().flipX==false)
@@ -65,8 +67,7 @@ public class PlayerAttack : MonoBehaviour
            
         }
 
-         // The animation flag and HitDelay start on every call, even mid-attack, so each press
-         // queues another reset.
+         // The animation flag and HitDelay start with each attack.
          anim.SetBool("attacking",true);
          StartCoroutine(HitDelay());
 

@@ -40,6 +40,10 @@ public class LevelFlowTests : GameTest
 
         var velocity = Get<Rigidbody2D>("Player").velocity;
         Assert.True(velocity.x > 0 && velocity.y > 0);
+
+        // The push goes on over the frames of its duration.
+        Run("wait 0.06");
+        Assert.True(Get<Rigidbody2D>("Player").velocity.x > velocity.x);
     }
 
     [Fact]

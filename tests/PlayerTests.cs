@@ -77,6 +77,10 @@ public class PlayerTests : GameTest
 
         Assert.False(Get<BoxCollider2D>("AttackRight").enabled || Get<SpriteRenderer>("CloudRight").enabled);
         Assert.False(Flag("Player", "attacking"));
+
+        // A press mid-strike queues no reset that would cut the next strike short.
+        Run("Player Hit", "wait 0.3", "Player Hit", "wait 0.3", "Player Hit", "wait 0.3");
+        Assert.True(Get<BoxCollider2D>("AttackRight").enabled && Flag("Player", "attacking"));
     }
 
     [Fact]
