@@ -96,8 +96,8 @@ public class shop : MonoBehaviour
 	
 	private bool CheckUpdate(int nInput)
 	{
-		// These thresholds match the prices so the balance never goes negative.
-		if(nInput > 0 && GameManager.instance.nScore >= 50 || nInput < 0 && GameManager.instance.nScore >= 25)
+		// The thresholds are the prices, so the balance never goes negative.
+		if(nInput > 0 && GameManager.instance.nScore >= nIncreaseCoinAmount || nInput < 0 && GameManager.instance.nScore >= nDecreaseCoinAmount)
 		{return true;}
 		
 		return false;
