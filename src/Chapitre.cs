@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using UnityEngine.UI;
 public class Chapitre : MonoBehaviour
 {
     public Image imgChapter2Lock;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using UnityEngine.UI;
 public class chapitretwo : MonoBehaviour
 {
     public Image[] imgLocks;
