@@ -7,10 +7,10 @@ public class Firstscene : MonoBehaviour
 {
     void Start()
     {
-        StartCoroutine(Example());
+        StartCoroutine(LoadMenu());
     }
 
-    IEnumerator Example()
+    IEnumerator LoadMenu()
     {
         // Scaled wait: the menu loads after three seconds of game time.
         yield return new WaitForSeconds(3);
